@@ -6,20 +6,31 @@ namespace exiter
     {
         static void Main(string[] args)
         {
-            // One try covers both loops, so an exception from any process stops all remaining
-            // closes, including every node process.
+            // Each process has a try of its own, so an exception from one process, such as one
+            // that has exited since it was listed, skips only that process.
             try{
                 foreach (System.Diagnostics.Process i in System.Diagnostics.Process.GetProcessesByName("firefox"))
                     {
-                        System.Diagnostics.Process processById = System.Diagnostics.Process.GetProcessById(i.Id);
-                        // CloseMainWindow only posts a close request; it returns false for
-                        // processes without a main window.
-                        processById.CloseMainWindow();
+                        try{
+                            System.Diagnostics.Process processById = System.Diagnostics.Process.GetProcessById(i.Id);
+                            // CloseMainWindow only posts a close request; it returns false for
+                            // processes without a main window.
+                            processById.CloseMainWindow();
+                        }catch(Exception ex){
+                            Console.WriteLine(ex);
+                        }
                     }
                     foreach (System.Diagnostics.Process i in System.Diagnostics.Process.GetProcessesByName("node"))
                     {
-                        System.Diagnostics.Process processById = System.Diagnostics.Process.GetProcessById(i.Id);
-                        processById.CloseMainWindow();
+                        try{
+                            System.Diagnostics.Process processById = System.Diagnostics.Process.GetProcessById(i.Id);
+                            // The node server is a console process without a main window, so it is
+                            // killed where no close request could be posted.
+                            if (!processById.CloseMainWindow())
+                                processById.Kill();
+                        }catch(Exception ex){
+                            Console.WriteLine(ex);
+                        }
                     }
             }catch(Exception ex){
                 Console.WriteLine(ex);
