@@ -9,10 +9,10 @@ namespace exiter
             // Each process has a try of its own, so an exception from one process, such as one
             // that has exited since it was listed, skips only that process.
             try{
-                foreach (System.Diagnostics.Process i in System.Diagnostics.Process.GetProcessesByName("firefox"))
+                foreach (System.Diagnostics.Process process in System.Diagnostics.Process.GetProcessesByName("firefox"))
                     {
                         try{
-                            System.Diagnostics.Process processById = System.Diagnostics.Process.GetProcessById(i.Id);
+                            System.Diagnostics.Process processById = System.Diagnostics.Process.GetProcessById(process.Id);
                             // CloseMainWindow only posts a close request; it returns false for
                             // processes without a main window.
                             processById.CloseMainWindow();
@@ -20,10 +20,10 @@ namespace exiter
                             Console.WriteLine(ex);
                         }
                     }
-                    foreach (System.Diagnostics.Process i in System.Diagnostics.Process.GetProcessesByName("node"))
+                    foreach (System.Diagnostics.Process process in System.Diagnostics.Process.GetProcessesByName("node"))
                     {
                         try{
-                            System.Diagnostics.Process processById = System.Diagnostics.Process.GetProcessById(i.Id);
+                            System.Diagnostics.Process processById = System.Diagnostics.Process.GetProcessById(process.Id);
                             // The node server is a console process without a main window, so it is
                             // killed where no close request could be posted.
                             if (!processById.CloseMainWindow())
